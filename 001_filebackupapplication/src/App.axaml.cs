@@ -31,7 +31,7 @@ public partial class App : Application
 
         if (OperatingSystem.IsMacOS())
         {
-            NativeMenu.SetMenu(Current!, new NativeMenu());
+            NativeMenu.SetMenu(Current!, BuildMacMenu());
         }
 
         AvaloniaXamlLoader.Load(this);

@@ -8,8 +8,9 @@ public class VersionUpdateHelper
 {
     public static async Task<LatestVersionInfo> CheckLatestVersion()
     {
+        var baseUrl = Environment.GetEnvironmentVariable("SORT_UPDATE_URL") ?? "https://updates.example/";
         var client = new RestClient();
-        var request = new RestRequest("https://updates.example/latest.php");
+        var request = new RestRequest(baseUrl + "latest.php");
         var response = await client.ExecuteAsync(request);
         var version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
         var updateAvailable = Version.Parse(response.StatusCode == HttpStatusCode.OK ? response.Content.ToString() : "1.1.0" ) > version;
@@ -17,7 +18,7 @@ public class VersionUpdateHelper
         return new LatestVersionInfo()
         {
             LatestVersion = response.Content,
-            DownloadUrl = "https://updates.example/#download",
+            DownloadUrl = baseUrl + "#download",
             UpdateAvailable = updateAvailable,
         };
     }

@@ -1,0 +1,5 @@
+namespace file_backup_application.ViewModels;
+
+public class AboutPageViewModel : ViewModelBase
+{
+}

@@ -1,0 +1,7 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace file_backup_application.ViewModels;
+
+public class ViewModelBase : ObservableObject
+{
+}
