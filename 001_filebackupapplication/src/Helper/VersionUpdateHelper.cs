@@ -9,7 +9,7 @@ public class VersionUpdateHelper
     public static async Task<LatestVersionInfo> CheckLatestVersion()
     {
         var baseUrl = Environment.GetEnvironmentVariable("SORT_UPDATE_URL") ?? "https://updates.example/";
-        var client = new RestClient();
+        using var client = new RestClient();
         var request = new RestRequest(baseUrl + "latest.php");
         var response = await client.ExecuteAsync(request);
         var version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
